@@ -1,0 +1,9 @@
+public class EnemyItemData
+{
+    public EnemyItem[] listEnemyItem;
+    public class EnemyItem
+    {
+        public string item_name;
+        public int numEnemy;
+    }
+}
