@@ -1,0 +1,4 @@
+public class GameContex
+{
+    public static bool showAdmodMap;
+}

@@ -1,0 +1,5 @@
+public enum TypeItemRotate
+{
+    moneyRotate,
+    bullet
+}
