@@ -28,9 +28,10 @@ public abstract class GameTest : IDisposable
     protected static bool Shown(string name) { return GameObject.Find(name) != null; }
     protected static PlayerController Ship { get { return UnityEngine.Object.FindObjectOfType<PlayerController>(); } }
 
-    // Chooses the level as the player does from the list (the list's own click sets level and lives).
+    // Opens the game, then chooses the level as the list's click does (it sets level and lives).
     protected static void Play(int level)
     {
+        Load("Home");
         CacheGame.SetCurrentLevel(level);
         CacheGame.SetNumberLifePlayer(3);
         Load("Main");

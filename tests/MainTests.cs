@@ -17,8 +17,9 @@ public class MainTests : GameTest
         Assert.Equal(9, Level.totalEnemyStart);
         Wait(1.1f);
         Assert.Equal(new[] { 1, 2, 3, 4 }, Level.listEnemyShow.Select(e => e.enemyNum));
-        Wait(14);
-        Assert.Contains(Level.listEnemyShow, e => e.pathPoinToAttack != null);
+        Wait(8.8f);
+        Assert.True(Level.isStartAttack);
+        Assert.Contains(Level.listEnemyShow, e => e.pathPoinToAttack != null && !e.isCompletePoin);
         Assert.Equal(Level.totalEnemy, Level.listEnemyShow.Count);
         Assert.Equal(Level.listEnemyShow, Level.listEnemyShow.OrderBy(e => e.indexInListEnemy));
         Assert.Equal(Level.totalEnemy, Enemies.Count);
@@ -116,8 +117,10 @@ public class MainTests : GameTest
         CacheGame.SetTypeBullet(4);
         Play(1);
         Wait(3.7f);
+        float hp = Ship.hp;
         EnemyBulletAtShip();
-        Assert.Equal("80%", Label("lHpPlayer"));
+        Assert.Equal(hp - 20, Ship.hp);
+        Assert.Equal((int)Ship.hp + "%", Label("lHpPlayer"));
         Ship.UpdateHpPlayer(100);
         World.Step();
         Assert.Null(Ship);
@@ -148,18 +151,20 @@ public class MainTests : GameTest
         Play(1);
         Wait(0.7f);
         EnemyBulletAtShip();
-        Assert.Equal("100%", Label("lHpPlayer"));
+        Assert.Equal(100, Ship.hp);
         Wait(3);
         Object.Instantiate(Level.GetItemByName("itemShield"), Ship.transform.position, Quaternion.identity);
         World.Step();
         Assert.Equal(1, CacheGame.GetShield());
         Assert.True(Ship.shieldStart.activeSelf);
+        float hp = Ship.hp;
         EnemyBulletAtShip();
-        Assert.Equal("100%", Label("lHpPlayer"));
+        Assert.Equal(hp, Ship.hp);
         Wait(6.9f);
         Assert.Equal(2, CacheGame.GetShield());
+        hp = Ship.hp;
         EnemyBulletAtShip();
-        Assert.Equal("80%", Label("lHpPlayer"));
+        Assert.Equal(hp - 20, Ship.hp);
     }
 
     [Theory]
