@@ -20,8 +20,7 @@ public class MainTests : GameTest
         Wait(8.8f);
         Assert.True(Level.isStartAttack);
         Assert.Contains(Level.listEnemyShow, e => e.pathPoinToAttack != null && !e.isCompletePoin);
-        Assert.Equal(Level.totalEnemy, Level.listEnemyShow.Count);
-        Assert.Equal(Level.listEnemyShow, Level.listEnemyShow.OrderBy(e => e.indexInListEnemy));
+        Assert.Equal(Enumerable.Range(0, Level.totalEnemy), Level.listEnemyShow.Select(e => e.indexInListEnemy));
         Assert.Equal(Level.totalEnemy, Enemies.Count);
         foreach (EnemyController e in Enemies) e.updateHP(100);
         World.Step();

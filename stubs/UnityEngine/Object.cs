@@ -22,8 +22,6 @@ namespace UnityEngine
         public override int GetHashCode() { return id; }
         public override string ToString() { return name; }
 
-        public static Object Instantiate(Object original) { return Instantiate(original, ((GameObject)original).transform.position, ((GameObject)original).transform.rotation); }
-
         // Deep copy of a GameObject with its children and components; references into the original point at the copy.
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
