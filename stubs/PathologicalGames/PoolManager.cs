@@ -16,17 +16,17 @@ namespace PathologicalGames
     {
         public string poolName;
         public List<GameObject> prefabs = new List<GameObject>();
-        readonly List<(string name, Transform instance)> despawned = new List<(string, Transform)>();
+        readonly List<Transform> despawned = new List<Transform>();
 
         void Awake() { PoolManager.Pools[poolName] = this; }
 
         public Transform Spawn(string prefabName, Vector3 pos, Quaternion rot)
         {
-            int i = despawned.FindIndex(d => d.name == prefabName && d.instance);
+            int i = despawned.FindIndex(d => d && d.name == prefabName);
             Transform t;
             if (i >= 0)
             {
-                t = despawned[i].instance;
+                t = despawned[i];
                 despawned.RemoveAt(i);
             }
             else
@@ -45,7 +45,7 @@ namespace PathologicalGames
         {
             if (!instance.gameObject.activeSelf) return;
             instance.gameObject.SetActive(false);
-            despawned.Add((instance.name, instance));
+            despawned.Add(instance);
         }
     }
 }

@@ -39,8 +39,9 @@ public class LevelManager : MonoBehaviour {
 	/// Reads level{N} and spawns each entry's enemies after its time.
 	/// </summary>
 	public void StartSpawnLevel(){
-		levelData = LevelLoader.ParserDataFromTxtFile<LevelData>(EncryptManager.getInstance().decode("Hz0HCxk=") + CacheGame.GetCurrentLevel());
-		enemyItemData = LevelLoader.ParserDataFromTxtFile<EnemyItemData>(EncryptManager.getInstance().decode("Hz0HCxk=") + CacheGame.GetCurrentLevel());
+		string levelFile = EncryptManager.getInstance().decode("Hz0HCxk=") + CacheGame.GetCurrentLevel();
+		levelData = LevelLoader.ParserDataFromTxtFile<LevelData>(levelFile);
+		enemyItemData = LevelLoader.ParserDataFromTxtFile<EnemyItemData>(levelFile);
 		totalEnemyStart = 0;
 		foreach(LevelData.Enemy enemy in levelData.enemies){
 			totalEnemyStart += int.Parse(enemy.number);
