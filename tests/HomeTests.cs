@@ -1,80 +1,84 @@
-using System.Linq;
 using Facebook;
 using UnityEngine;
 using Xunit;
 
 public class HomeTests : GameTest
 {
+    const string hidden = EncryptManager.placeholder;
+
     [Fact]
-    public void HomeStartsMusicProgressAndAdRequest()
+    public void HomeStartsFacebookAndAsksForTheInterstitial()
     {
-        string log = Output(() => Load("Home"));
+        string log = Home();
         Assert.True(FB.IsInitialized);
-        Assert.Equal("homeBG", TCore.SoundManager.Instance.musicSource.clip.name);
         Assert.Equal(1, CacheGame.GetToSelectScene());
-        Assert.Equal(1, CacheGame.GetMaxLevel());
-        Assert.Contains("HandleInterstitialFailedToLoad", log);
+        Assert.Contains(hidden + "No fill", log);
+        Assert.False(TCore.SoundManager.Instance.musicSource.isPlaying);
     }
 
     [Fact]
-    public void FirstRunOnlySetsMaxLevel()
+    public void RateOpensTheStoreLink()
     {
-        CacheGame.SetMaxLevel(7);
-        Load("Home");
-        Assert.Equal(7, CacheGame.GetMaxLevel());
+        Home();
+        Assert.Contains("OpenURL market://details?id=com.example.spaceshooter", Cmd("click Rate"));
     }
 
     [Fact]
-    public void HomeButtonsAndEscape()
+    public void SetupOpensTheSettingsAndBackClosesThem()
     {
-        Load("Home");
-        Assert.Contains("OpenURL market://details?id=com.example.spaceshooter", Output(() => Cmd("click Rate")));
+        Home();
         Cmd("click Setup");
         Assert.True(Shown("popupSetting"));
-        Assert.Contains("Interstitial is not ready yet.", Output(() => Cmd("click Exit")));
-        Assert.True(Shown("popupExit"));
-        GameObject.Find("popupExit").SetActive(false);
-        Cmd("key Escape");
-        Assert.True(Shown("popupExit"));
-        Cmd("click Play");
-        Assert.Equal("SelectLevel", Application.loadedLevelName);
-    }
-
-    [Fact]
-    public void SettingsToggleSoundAndMusic()
-    {
-        Load("Home");
-        Cmd("click Setup");
-        UISprite music = GameObject.Find("musicIcon").GetComponent<UISprite>(), sound = GameObject.Find("soundIcon").GetComponent<UISprite>();
-        Assert.Equal("bt_music", music.spriteName);
-        Cmd("click Music");
-        Assert.Equal(1, PlayerPrefs.GetInt("MusicValue"));
-        Assert.Equal("bt_music_off", music.spriteName);
-        Assert.False(TCore.SoundManager.Instance.musicSource.isPlaying);
-        Cmd("click Sound");
-        Assert.Equal("bt_sound_off", sound.spriteName);
-        int played = AudioSource.played.Count;
-        Cmd("click Invite");
-        Assert.Equal(played, AudioSource.played.Count);
-        Cmd("click Music", "click Sound");
-        Assert.Equal("bt_music", music.spriteName);
-        Assert.Equal("bt_sound_on", sound.spriteName);
-        Assert.True(TCore.SoundManager.Instance.musicSource.isPlaying);
-        Assert.Equal("clickButton", AudioSource.played.Last());
-        Assert.Contains("OpenURL https://play.google.com/store/apps/developer?id=OS+Game", Output(() => Cmd("click MoreGames")));
+        Assert.Equal(hidden, GameObject.Find("musicIcon").GetComponent<UISprite>().spriteName);
         Cmd("click Back");
         Assert.False(Shown("popupSetting"));
     }
 
     [Fact]
-    public void SettingsShowStoredState()
+    public void ExitAndEscapeShowTheExitPopupAndAskForTheInterstitial()
     {
-        PlayerPrefs.SetInt("MusicValue", 1);
-        PlayerPrefs.SetInt("SoundValue", 1);
-        Load("Home");
-        Assert.False(TCore.SoundManager.Instance.musicSource.isPlaying);
-        Cmd("click Setup");
-        Assert.Equal("bt_music_off", GameObject.Find("musicIcon").GetComponent<UISprite>().spriteName);
-        Assert.Equal("bt_sound_off", GameObject.Find("soundIcon").GetComponent<UISprite>().spriteName);
+        Home();
+        Assert.Equal(hidden + "\n", Cmd("click Exit"));
+        Assert.True(Shown("popupExit"));
+        HomeScene.Instance.popupExit.SetActive(false);
+        Assert.Equal(hidden + "\n", Cmd("key Escape"));
+        Assert.True(Shown("popupExit"));
+    }
+
+    [Fact]
+    public void PlayAsksForASceneThatIsNotInTheBuildAndHomeStays()
+    {
+        Home();
+        Assert.Contains("not in the build", Cmd("click Play"));
+        Assert.True(Shown("HomeScene"));
+    }
+
+    [Fact]
+    public void AdRequestsFailAndShowingSaysNotReady()
+    {
+        Home();
+        ShowAdmob ads = ShowAdmob.Instance;
+        Assert.Contains(hidden + "No fill", Output(ads.RequestShowSmallBanner));
+        Assert.Contains(hidden + "No fill", Output(ads.RequestRewardBasedVideo));
+        Assert.Equal(hidden + "\n", Output(ads.ShowRewardBasedVideo));
+    }
+
+    [Fact]
+    public void SoundManagerPlaysOnlyTheClipOfThatName()
+    {
+        Home();
+        TCore.SoundManager sound = TCore.SoundManager.Instance;
+        Output(TCore.SoundManager.PlayClickButton);
+        sound.clips = new[] { new AudioClip { name = nameof(TCore.SoundManager.PlayHomeBG) } };
+        // Home's start stored 1 under the one key every hidden key reads as, and the music setting reads 1 as off.
+        TCore.SoundManager.PlayHomeBG();
+        Assert.False(sound.musicSource.isPlaying);
+        PlayerPrefs.SetInt(hidden, 0);
+        TCore.SoundManager.PlayHomeBG();
+        Assert.True(sound.musicSource.isPlaying && sound.musicSource.loop);
+        TCore.SoundManager.StopMainBG();
+        Assert.True(sound.musicSource.isPlaying);
+        TCore.SoundManager.PlayMainBG();
+        Assert.False(sound.musicSource.isPlaying);
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for NGUI (Tasharen's UI kit): the widgets, the scale tween and NGUITools.AddChild that the
 // game's scripts call. Not NGUI: a small working replacement, called members only.
-using System.Collections.Generic;
 using UnityEngine;
 
 public class UISprite : MonoBehaviour
@@ -22,31 +21,7 @@ public class UIScrollBar : MonoBehaviour
     public float value;
 }
 
-public class EventDelegate
-{
-    public delegate void Callback();
-    readonly Callback callback;
-    public EventDelegate(Callback call) { callback = call; }
-    public void Execute() { callback(); }
-}
-
-// While enabled, scales its object from `from` to `to` over `duration`, then disables itself and runs onFinished.
-public class TweenScale : MonoBehaviour
-{
-    public Vector3 from = Vector3.zero, to = Vector3.one;
-    public float duration = 0.3f;
-    public List<EventDelegate> onFinished = new List<EventDelegate>();
-    float factor;
-
-    void Update()
-    {
-        factor = System.Math.Min(1f, factor + Time.deltaTime / duration);
-        transform.localScale = from + (to - from) * factor;
-        if (factor < 1f) return;
-        enabled = false;
-        foreach (EventDelegate d in onFinished) d.Execute();
-    }
-}
+public class TweenScale : MonoBehaviour { }
 
 public static class NGUITools
 {

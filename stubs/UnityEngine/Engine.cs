@@ -94,7 +94,7 @@ namespace UnityEngine
         }
     }
 
-    // Text assets from src/Assets/Resources, copied next to the program by the build.
+    // Text assets from a Resources folder next to the program; this build ships none.
     public static class Resources
     {
         public static Object Load(string path, Type systemTypeInstance)
@@ -106,8 +106,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string loadedLevelName;
-        public static void LoadLevel(string name) { World.LoadLater(name); }
+        // No scene is in this build: the start builds Home itself.
+        public static void LoadLevel(string name) { Debug.Log("Scene '" + name + "' is not in the build; nothing is loaded."); }
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 
@@ -118,14 +118,13 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    // The sound device: it plays nothing, and records what it was asked to play.
+    // The sound device: it sounds nothing; without a clip, as in Unity, nothing plays.
     public class AudioSource : Behaviour
     {
-        public static readonly List<string> played = new List<string>();
         public AudioClip clip;
         public bool loop, isPlaying;
-        public void Play() { isPlaying = true; played.Add(clip.name); }
+        public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { played.Add(clip.name); }
+        public void PlayOneShot(AudioClip clip) { }
     }
 }

@@ -72,7 +72,7 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return World.objects.Where(g => g.InScene && g.activeInHierarchy).SelectMany(g => g.comps).OfType<T>().Where(c => c).ToArray();
+            return World.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps).OfType<T>().Where(c => c).ToArray();
         }
 
         public static void DontDestroyOnLoad(Object o) { ((GameObject)o).transform.root.gameObject.keep = true; }
@@ -81,7 +81,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         public string tag = "Untagged";
-        internal bool active = true, keep, asset;
+        internal bool active = true, keep;
         internal readonly List<Component> comps = new List<Component>();
         public Transform transform { get; private set; }
 
@@ -96,7 +96,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-        internal bool InScene { get { return !destroyed && !transform.root.gameObject.asset; } }
         internal IEnumerable<GameObject> Tree() { return new[] { this }.Concat(transform.children.SelectMany(c => c.gameObject.Tree())); }
 
         public void SetActive(bool value)
@@ -117,12 +116,12 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return World.objects.FirstOrDefault(g => g.name == name && g.InScene && g.activeInHierarchy);
+            return World.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
-            return World.objects.Where(g => g.tag == tag && g.InScene && g.activeInHierarchy).ToArray();
+            return World.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
         }
 
         public void SendMessage(string methodName, object value = null)
@@ -169,7 +168,6 @@ namespace UnityEngine
         }
 
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 

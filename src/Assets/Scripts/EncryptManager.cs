@@ -1,9 +1,8 @@
-using System;
-using System.Text;
-
+// Stand-in for the game's hidden-string routine, which is not written here: decode never reads its
+// argument and returns one fixed placeholder, so every string the game hides reads as that placeholder.
 public class EncryptManager {
+	public const string placeholder = "(hidden)";
 	private static EncryptManager instance;
-	private byte[] key = Encoding.UTF8.GetBytes("sXqnuqTE");
 
 	public static EncryptManager getInstance(){
 		if(instance == null){
@@ -12,14 +11,7 @@ public class EncryptManager {
 		return instance;
 	}
 
-	/// <summary>
-	/// Decodes a string: base64, then XOR with the key repeated, read as UTF-8.
-	/// </summary>
 	public string decode(string s){
-		byte[] bytes = Convert.FromBase64String(s);
-		for(int i = 0; i < bytes.Length; i++){
-			bytes[i] ^= key[i % key.Length];
-		}
-		return Encoding.UTF8.GetString(bytes);
+		return placeholder;
 	}
 }

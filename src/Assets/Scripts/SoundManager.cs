@@ -28,6 +28,9 @@ namespace TCore
 			DontDestroyOnLoad(gameObject);
 		}
 
+		/// <summary>
+		/// The clip named after the method that plays it, or null where there is none.
+		/// </summary>
 		private static AudioClip GetClip(string name){
 			foreach(AudioClip clip in Instance.clips){
 				if(clip.name == name){
@@ -59,24 +62,24 @@ namespace TCore
 			}
 		}
 
-		public static void PlayHomeBG(){ PlayMusic(EncryptManager.getInstance().decode("GzccCzc2")); }
-		public static void PlayMainBG(){ PlayMusic(EncryptManager.getInstance().decode("HjkYADc2")); }
-		public static void StopMainBG(){ StopMusic(EncryptManager.getInstance().decode("HjkYADc2")); }
-		public static void PlayMain2BG(){ PlayMusic(EncryptManager.getInstance().decode("HjkYAEczEw==")); }
-		public static void StopMain2BG(){ StopMusic(EncryptManager.getInstance().decode("HjkYAEczEw==")); }
-		public static void PlayClickButton(){ PlaySound(EncryptManager.getInstance().decode("EDQYDR4zITEHNx8=")); }
-		public static void PlayShowPopup(){ PlaySound(EncryptManager.getInstance().decode("ADAeGSUeJDAD")); }
-		public static void PlayGameWin(){ PlaySound(EncryptManager.getInstance().decode("FDkcCyIYOg==")); }
-		public static void SoundBullet_Enemy(){ PlaySound(EncryptManager.getInstance().decode("ES0dAhAFESsWNQg=")); }
-		public static void SoundEnemyDie(){ PlaySound(EncryptManager.getInstance().decode("FjYUAww1PSA=")); }
-		public static void SoundEnemyShow(){ PlaySound(EncryptManager.getInstance().decode("FjYUAwwiPCoE")); }
-		public static void SoundBossDie(){ PlaySound(EncryptManager.getInstance().decode("ETcCHTEYMQ==")); }
-		public static void SoundPlayerShow(){ PlaySound(EncryptManager.getInstance().decode("AzQQFxADBy0cLw==")); }
-		public static void SoundPlayer_Enemy(){ PlaySound(EncryptManager.getInstance().decode("AzQQFxADESsWNQg=")); }
-		public static void SoundPlayer_Item(){ PlaySound(EncryptManager.getInstance().decode("AzQQFxADHTEWNQ==")); }
-		public static void SoundPlayerDie(){ PlaySound(EncryptManager.getInstance().decode("AzQQFxADECwW")); }
-		public static void SoundGameLose(){ PlaySound(EncryptManager.getInstance().decode("FDkcCzkeJyA=")); }
-		public static void SoundScore(){ PlaySound(EncryptManager.getInstance().decode("ADseHBA=")); }
-		public static void SoundHightScore(){ PlaySound(EncryptManager.getInstance().decode("GzEWBiYSOzcW")); }
+		public static void PlayHomeBG(){ PlayMusic(nameof(PlayHomeBG)); }
+		public static void PlayMainBG(){ PlayMusic(nameof(PlayMainBG)); }
+		public static void StopMainBG(){ StopMusic(nameof(PlayMainBG)); }
+		public static void PlayMain2BG(){ PlayMusic(nameof(PlayMain2BG)); }
+		public static void StopMain2BG(){ StopMusic(nameof(PlayMain2BG)); }
+		public static void PlayClickButton(){ PlaySound(nameof(PlayClickButton)); }
+		public static void PlayShowPopup(){ PlaySound(nameof(PlayShowPopup)); }
+		public static void PlayGameWin(){ PlaySound(nameof(PlayGameWin)); }
+		public static void SoundBullet_Enemy(){ PlaySound(nameof(SoundBullet_Enemy)); }
+		public static void SoundEnemyDie(){ PlaySound(nameof(SoundEnemyDie)); }
+		public static void SoundEnemyShow(){ PlaySound(nameof(SoundEnemyShow)); }
+		public static void SoundBossDie(){ PlaySound(nameof(SoundBossDie)); }
+		public static void SoundPlayerShow(){ PlaySound(nameof(SoundPlayerShow)); }
+		public static void SoundPlayer_Enemy(){ PlaySound(nameof(SoundPlayer_Enemy)); }
+		public static void SoundPlayer_Item(){ PlaySound(nameof(SoundPlayer_Item)); }
+		public static void SoundPlayerDie(){ PlaySound(nameof(SoundPlayerDie)); }
+		public static void SoundGameLose(){ PlaySound(nameof(SoundGameLose)); }
+		public static void SoundScore(){ PlaySound(nameof(SoundScore)); }
+		public static void SoundHightScore(){ PlaySound(nameof(SoundHightScore)); }
 	}
 }

@@ -36,7 +36,7 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reads level{N} and spawns each entry's enemies after its time.
+	/// Reads the current level's file and spawns each entry's enemies after its time.
 	/// </summary>
 	public void StartSpawnLevel(){
 		string levelFile = EncryptManager.getInstance().decode("Hz0HCxk=") + CacheGame.GetCurrentLevel();
@@ -95,7 +95,7 @@ public class LevelManager : MonoBehaviour {
 	/// </summary>
 	public void StartPathToAttack(){
 		isStartAttack = true;
-		StartCoroutine(EncryptManager.getInstance().decode("IzkFBiEeFTEHORIF"));
+		StartCoroutine(nameof(PathToAttack));
 	}
 
 	private IEnumerator PathToAttack(){

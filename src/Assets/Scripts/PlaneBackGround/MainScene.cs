@@ -60,7 +60,7 @@ public class MainScene : MonoBehaviour {
 	void Start () {
 		CacheGame.SetToSelectScene(2);
 		lnumLifePlayer.text = EncryptManager.getInstance().decode("") + CacheGame.GetNumberLifePlayer();
-		StartCoroutine(EncryptManager.getInstance().decode("MjwVOhwcMRUfOQg="));
+		StartCoroutine(nameof(AddTimePlay));
 	}
 
 	IEnumerator AddTimePlay(){
