@@ -68,6 +68,7 @@ public class EnemyController : MonoBehaviour {
 	/// </summary>
 	/// <param name="hpMinus">Hp minus.</param>
 	public void updateHP(float hpMinus){
+		if (hp <= 0) return;
 		hp -= hpMinus;
 		if (hp <= 0) {
 			int numScoreChange = numScore - UnityEngine.Random.Range(1,10);

@@ -58,6 +58,7 @@ public class BossController : MonoBehaviour
 
     public void updateHP(float hpMinus)
     {
+        if (hp <= 0) return;
         hp -= hpMinus;
 
         parentHpFilledBoss_Cache.SetActive(true);

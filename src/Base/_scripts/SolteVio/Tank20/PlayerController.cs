@@ -131,6 +131,7 @@ public class PlayerController : MonoBehaviour {
 
 	public void UpdateHpPlayer(float minusHp)
 	{
+		if(hp <= 0) return;
 		hp -= minusHp;		
 		float per = hp / totalHp;
 		rect.x = -(1f - per);
