@@ -13,7 +13,7 @@ public static class Scenes
         void OnClick() { onClick(); }
     }
 
-    static GameObject Obj(string name, GameObject parent = null, bool active = true)
+    public static GameObject Obj(string name, GameObject parent = null, bool active = true)
     {
         var g = new GameObject(name);
         if (parent != null) g.transform.parent = parent.transform;

@@ -1,12 +1,11 @@
 using PathologicalGames;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 // The level scene is not in the build (its name is hidden), so these tests set up as much of it as a hit reaches.
 public class CombatTests : GameTest
 {
-    static GameObject Obj(string name) { return new GameObject(name); }
-
     static MainScene Level()
     {
         Home();
@@ -18,19 +17,16 @@ public class CombatTests : GameTest
             main.getLevelManager = scene.AddComponent<LevelManager>();
             main.getLevelBoss = scene.AddComponent<GetLevelBoss>();
             main.parentEnemy = main.enemyParentLvBoss = scene;
-            main.popupGameWin = Obj("popupGameWin");
-            main.popupGameLose = Obj("popupGameLose");
-            main.popupGameWin.SetActive(false);
-            main.popupGameLose.SetActive(false);
+            main.popupGameWin = Obj("popupGameWin", null, false);
+            main.popupGameLose = Obj("popupGameLose", null, false);
             main.tk2dClippedHpPlayer = scene.AddComponent<tk2dClippedSprite>();
             main.lHpPlayer = scene.AddComponent<UILabel>();
             main.lnumLifePlayer = Obj("numLife").AddComponent<UILabel>();
             main.reloadPlayer = Obj("ReloadPlayer").AddComponent<ReloadPlayer>();
             main.reloadPlayer.tk2dCameraMain = Obj("Camera").AddComponent<tk2dCamera>();
             main.reloadPlayer.tk2dCameraMain.gameObject.AddComponent<Camera>();
-            GameObject effect = Obj(EncryptManager.placeholder);
+            GameObject effect = Obj(EncryptManager.placeholder, null, false);
             effect.AddComponent<EffectManager>();
-            effect.SetActive(false);
             SpawnPool pool = Obj("Pool").AddComponent<SpawnPool>();
             pool.poolName = EncryptManager.placeholder;
             pool.prefabs.Add(effect);
@@ -60,8 +56,7 @@ public class CombatTests : GameTest
     public void ThePlayerHitTwiceInOneFrameDiesOnce()
     {
         Level();
-        GameObject go = Obj("Player");
-        go.SetActive(false);
+        GameObject go = Obj("Player", null, false);
         PlayerController player = go.AddComponent<PlayerController>();
         player.posAddBullet1 = player.posAddBullet21 = player.posAddBullet22 = player.posAddBullet31 = player.posAddBullet33 = go.transform;
         player.hp = 1;
