@@ -91,7 +91,7 @@ public class EnemyController : MonoBehaviour {
 					MainScene.Instance.getLevelManager.numEnemyComplete--;
 				}
 				if(itemInEnemy != null){
-					GameObject itemFrefab=(GameObject)Instantiate(itemInEnemy, gameObject.transform.localPosition ,Quaternion.identity);
+					Instantiate(itemInEnemy, gameObject.transform.localPosition ,Quaternion.identity);
 				}
 				if(MainScene.Instance.getLevelManager.totalEnemy <= 0 && !MainScene.Instance.isFinishLevel){
 					MainScene.Instance.StartShowPopupWin();

@@ -53,7 +53,7 @@ public class MainScene : MonoBehaviour {
 		parentEnemy_Cache = parentEnemy.transform;
 		enemyParentLvBoss_Cache = enemyParentLvBoss.transform;
 		Camera cmr = reloadPlayer.tk2dCameraMain.GetComponent<Camera>();
-		posLeftX_Cache = cmr.ScreenToWorldPoint(new Vector3(0, 0, 0)).x;
+		posLeftX_Cache = cmr.ScreenToWorldPoint(Vector3.zero).x;
 		posRightX_Cache = cmr.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x;
 	}
 

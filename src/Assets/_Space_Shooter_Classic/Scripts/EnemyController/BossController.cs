@@ -91,7 +91,7 @@ public class BossController : MonoBehaviour
             //Item in Enemy Die.
             if (itemInEnemy != null && itemInEnemy.Count > 0)
             {
-                GameObject gameObj = (GameObject)Instantiate(itemInEnemy[UnityEngine.Random.Range(0, itemInEnemy.Count)], gameObject.transform.localPosition, Quaternion.identity);
+                Instantiate(itemInEnemy[UnityEngine.Random.Range(0, itemInEnemy.Count)], gameObject.transform.localPosition, Quaternion.identity);
             }
             MainScene.Instance.enemyParentLvBoss.gameObject.SetActive(false);
             if (!MainScene.Instance.isFinishLevel)

@@ -8,9 +8,7 @@ public class LevelLoader : MonoBehaviour {
 
         TextAsset filedata = Resources.Load(from_file_txt, typeof(TextAsset)) as TextAsset;
        
-		T new_t = JsonReader.Deserialize<T> (filedata.text);
-
-		return (new_t);
+		return JsonReader.Deserialize<T> (filedata.text);
     }
 
 	public static string ExportDataString<T>(T inputDataObj)
@@ -22,8 +20,7 @@ public class LevelLoader : MonoBehaviour {
     #region Path1 Load 
 	public static T ParserDataFromJsonString<T>(string json)
     {
-		T result = JsonReader.Deserialize<T> (json);
-		return result;
+		return JsonReader.Deserialize<T> (json);
     }
 
 
